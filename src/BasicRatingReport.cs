@@ -1,5 +1,4 @@
 using System;
-using Siberix.ReportWriter;
 using Norbetor.Dart.Hpd.ObjectModel;
 using System.IO;
 using System.Xml;

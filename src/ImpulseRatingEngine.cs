@@ -827,7 +827,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
         /// <summary>
         /// Draws a filled diamond whose four corners sit r pixels from the centre.
         /// </summary>
-        private static void RenderDiamond(int x, int y, int r, Brush fill, Pen stroke, Graphics g) {
+        internal static void RenderDiamond(int x, int y, int r, Brush fill, Pen stroke, Graphics g) {
             Point a = new Point();
             Point b = new Point();
             Point c = new Point();

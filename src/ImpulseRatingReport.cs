@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using Norbetor.Dart.Hpd.Calculator;
 using Norbetor.Dart.Hpd.ObjectModel;
-using Norbetor.Dart.Hpd.Statistics;
 using System.Xml;
 
 namespace Norbetor.Dart.Hpd.Calculator

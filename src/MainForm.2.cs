@@ -10,10 +10,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using Siberix.ReportWriter;
 
 using Norbetor.Dart.Hpd.ObjectModel;
-using Norbetor.Dart.Hpd.Statistics;
 
 namespace Norbetor.Dart.Hpd.Calculator
 {

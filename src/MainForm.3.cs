@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Norbetor.Dart.Hpd.ObjectModel;
-using Siberix.ReportWriter;
 
 namespace Norbetor.Dart.Hpd.Calculator
 {

@@ -6,12 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Reflection;
-using Siberix.ReportWriter;
-using Siberix.ReportWriter.Excel;
-using Siberix.ReportWriter.Word;
-using Siberix.ReportWriter.Html;
 using Norbetor.Dart.Hpd.ObjectModel;
-using Norbetor.Dart.Hpd.Statistics;
 using System.Xml.Schema;
 
 namespace Norbetor.Dart.Hpd.Calculator
@@ -184,7 +179,7 @@ namespace Norbetor.Dart.Hpd.Calculator
 					// Each cell change starts a new background thread to load the selected file,
 					// so the UI thread does not block on the load. Quick row changes can leave
 					// several loads running at once, all reading the shared mCurrentImpulseFile.
-					System.Threading.Thread t = new System.Threading.Thread(new ParameterizedThreadStart(this.LoadOneFile));
+					System.Threading.Thread t = new System.Threading.Thread(new ParameterizedThreadStart(LoadOneFile));
 					t.Start(this);
 				}
 			}
@@ -198,7 +193,7 @@ namespace Norbetor.Dart.Hpd.Calculator
 				if( results != null && results.Count > 0 )
 				{
 					mCurrentImpulseFile = results[gridCalibrationFiles.CurrentCell.RowIndex];
-					System.Threading.Thread t = new System.Threading.Thread(new ParameterizedThreadStart(this.LoadOneFile));
+					System.Threading.Thread t = new System.Threading.Thread(new ParameterizedThreadStart(LoadOneFile));
 					t.Start(this);
 				}
 			}

@@ -9,7 +9,6 @@ using System.Diagnostics;
 using System.Collections.ObjectModel;
 
 using Norbetor.Dart.Hpd.ObjectModel;
-using Norbetor.Dart.Hpd.Statistics;
 using Siberix.Report;
 
 namespace Norbetor.Dart.Hpd.Calculator {
@@ -17,6 +16,29 @@ namespace Norbetor.Dart.Hpd.Calculator {
         private IContainer components = null;
 		private String mProjectPath = "";
         private Collection<Country> mCountries = Country.CreateCountryList();
+        private HpdCalcProject mProject;
+        private ReatTest mReatTest = new ReatTest();
+        private MireTest mMireTest = new MireTest();
+        private ImpulseTest mImpulseTest = new ImpulseTest();
+        private System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, Feature>> mFeatureMap;
+        private bool mInitializing;
+        private bool mInsideUpdate;
+        private SignalGraph graphZoom;
+        private Point ptLast;
+        private Point ptOriginal;
+        private SignalGraph mFreeFieldSignal;
+        private SignalGraph mAtfLeftSignal;
+        private SignalGraph mAtfRightSignal;
+        private System.Collections.Queue mInputQueue;
+        private System.Collections.Queue mOutputQueue;
+        private ImpulseTestResult mCurrentImpulseFile;
+        private System.Threading.Thread mSplashThread;
+        private int mOriginalHeight, mOriginalWidth, mOriginalMainWidth;
+        private int mImpulseFirstColumnWidth, mImpulseSecondColumnWidth, mImpulseSecondColumnLeft, mImpulseSecondColumnInputLeft;
+        private int mImpulseThirdColumnLeft, mImpulseThirdColumnInputLeft, mImpulseGraphHeight, mImpulseFirstGridHeight;
+        private int mImpulseSecondGridHeight, mImpulseSecondGridTop, mImpulseSecondGridLabelTop, mImpulseSecondGraphTop;
+        private int mImpulseSecondGraphLabelTop, mImpulseThirdGraphTop, mImpulseThirdGraphLabelTop, mImpulseTestFileFilterTop;
+        private int mImpulseProgressBarWidth, mImpulseStatusLabelWidth;
 
         public MainForm() {
             InitializeComponent();
