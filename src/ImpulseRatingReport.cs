@@ -883,7 +883,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             // midway. Rows are captioned from 1, so index 0 is "Sample 1".
             for (int i = 0; i < test.SampleCount; i++)
             {
-                DrawValuesTableRow(string.Format("Sample {0}", i + 1), rating.LowSampleAverages[i],rating.LowSampleStandardDeviations[i], rating.MidSampleAverages[i], rating.MidSampleStandardDeviations[i], rating.HighSampleAverages[i], rating.LowSampleStandardDeviations[i], writer);
+                DrawValuesTableRow(string.Format("Sample {0}", i + 1), rating.LowSampleAverages[i],rating.LowSampleStandardDeviations[i], rating.MidSampleAverages[i], rating.MidSampleStandardDeviations[i], rating.HighSampleAverages[i], rating.HighSampleStandardDeviations[i], writer);
             }
 
             // Closes the inner table, its cell and row, and the outer table.

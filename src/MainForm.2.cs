@@ -345,11 +345,10 @@ namespace Norbetor.Dart.Hpd.Calculator
                 }
 
 
-                // Both bounds are one less than the control values, so the last calibration set
-                // and the last shot of each set are never checked for missing files.
-                for (int i = 1; i <= nCalibrationSets.Value - 1; i++)
+                // Every calibration set and every shot of each set is checked for missing files.
+                for (int i = 1; i <= nCalibrationSets.Value; i++)
                 {
-                    for (int k = 1; k <= nCalibrationShots.Value - 1; k++)
+                    for (int k = 1; k <= nCalibrationShots.Value; k++)
                     {
                         ImpulseTestResult tr = new ImpulseTestResult();
                         tr.DataType = "Calibration";
@@ -778,9 +777,10 @@ namespace Norbetor.Dart.Hpd.Calculator
             }
 
             mProject.Device.Manufacturer.Website = txtWebsite.Text;
-            // When no state is selected, StateProvince is emptied even for non-US/CA countries
-            // whose value is typed into txtState.
-            if (cbState.SelectedItem != null)
+            // US and CA take the state from the list, and it is emptied when none is selected.
+            // Other countries keep the value typed into txtState.
+            if (cbState.SelectedItem != null || (mProject.Device.Manufacturer.Country != "US" &&
+                mProject.Device.Manufacturer.Country != "CA"))
             {
                 if (mProject.Device.Manufacturer.Country == "US" ||
                     mProject.Device.Manufacturer.Country == "CA")

@@ -105,7 +105,10 @@ namespace Norbetor.Dart.Hpd.Calculator
       TabPage previousTab = TabControl1.SelectedTab;
       // Every tab page is removed and re-added below in a fixed order, so the visible set always
       // matches the current device type and test choices. The previous country, province and tab
-      // are captured first because clearing the pages resets those selections.
+      // are captured first because clearing the pages resets those selections. Mono's TabControl
+      // throws when the page holding the focus is removed, so the tab control holds it meanwhile.
+      Control focused = ActiveControl;
+      ActiveControl = TabControl1;
       TabControl1.TabPages.Clear();
 
       if (mProject == null)
@@ -274,6 +277,8 @@ namespace Norbetor.Dart.Hpd.Calculator
       }
       // If the previously selected tab was not re-added, this assignment does not select it.
       TabControl1.SelectedTab = previousTab;
+      if (focused != null)
+        focused.Focus();
       mInsideUpdate = false;
     }
     private void CloseProject()
@@ -751,6 +756,11 @@ namespace Norbetor.Dart.Hpd.Calculator
     private void rbHelmet_CheckedChanged(object sender, EventArgs e)
     {
       if (rbHelmet.Checked)
+        UpdateUI();
+    }
+    private void rbCustomManufactured_CheckedChanged(object sender, EventArgs e)
+    {
+      if (rbCustomManufactured.Checked)
         UpdateUI();
     }
     private void miAbout_Click(object sender, EventArgs e)

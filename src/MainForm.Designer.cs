@@ -779,6 +779,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             this.rbCustomManufactured.Text = "Custom Manufactured";
             this.toolTips.SetToolTip(this.rbCustomManufactured, "Integrated hearing protection on a helmet and not a cap-attached or hard-hat earm" +
                     "uff.");
+            this.rbCustomManufactured.CheckedChanged += new System.EventHandler(this.rbCustomManufactured_CheckedChanged);
             // 
             // rbHelmet
             // 

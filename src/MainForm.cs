@@ -546,7 +546,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
             cbPassiveLinear.Checked = mFeatureMap["Attenuation"].ContainsKey("PassiveLinear");
             cbPassiveNonlinear.Checked = mFeatureMap["Attenuation"].ContainsKey("PassiveNonlinear");
             cbActiveNoiseReduction.Checked = mFeatureMap["Attenuation"].ContainsKey("ActiveNoiseReduction");
-            cbElectronic.Checked = mFeatureMap["Attenuation"].ContainsKey("CommunicationHeadset");
+            cbElectronic.Checked = mFeatureMap["Attenuation"].ContainsKey("Electronic");
             cbHearingEnhancement.Checked = mFeatureMap["Attenuation"].ContainsKey("HearingEnhancement");
             cbFlatFrequencyResponse.Checked = mFeatureMap["Attenuation"].ContainsKey("FlatFrequencyResponse");
 
@@ -649,6 +649,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
 					ImpulseTestResult r = result;
 					calibrationSource.Add( r );
 				}
+				gridTestFiles.DataSource = testSource;
 				gridCalibrationFiles.DataSource = calibrationSource;
 			}
 		}

@@ -26,7 +26,21 @@ namespace Norbetor.Dart.Hpd.ObjectModel
 
         public int TrialCount { get; set; }
 
+        [XmlIgnore]
         public Collection<ReatTestResult> TestData { get; set; }
+
+        /// <summary>
+        /// The REAT results in the project file. XmlSerializer takes no member that hides an
+        /// inherited one of another type, so neither TestData is serialized by that name.
+        /// </summary>
+        [XmlElement("ReatTestResult")]
+        public Collection<ReatTestResult> ReatTestData
+        {
+            get
+            {
+                return TestData;
+            }
+        }
     }
 
     /// <summary>
@@ -40,8 +54,20 @@ namespace Norbetor.Dart.Hpd.ObjectModel
             TestData = new Collection<MireTestResult>();
         }
 
-        [XmlArray("MireTestData")]
+        [XmlIgnore]
         public new Collection<MireTestResult> TestData { get; set; }
+
+        /// <summary>
+        /// The MIRE results in the project file.
+        /// </summary>
+        [XmlElement("MireTestResult")]
+        public Collection<MireTestResult> MireTestData
+        {
+            get
+            {
+                return TestData;
+            }
+        }
     }
 
     /// <summary>
