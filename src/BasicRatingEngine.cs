@@ -174,6 +174,13 @@ namespace Norbetor.Dart.Hpd.Calculator
             f.FormatFlags = StringFormatFlags.DirectionVertical;
             g.DrawString("Noise Reduction (dB)", SystemFonts.DefaultFont, Brushes.Black, 0, top + height / 2 - 50, f);
 
+            // With fewer than two subjects the spread, and so the rating, is not a number: the
+            // graph then shows its axes only.
+            if (float.IsNaN(rating.LowRating) || float.IsNaN(rating.HighRating))
+            {
+                SaveGraph(rating, image);
+                return;
+            }
             float[] balances = { rating.SpectralBalance1, rating.SpectralBalance2, rating.SpectralBalance3, rating.SpectralBalance4 };
             float[] highs = { rating.NoiseReductionHigh1, rating.NoiseReductionHigh2, rating.NoiseReductionHigh3, rating.NoiseReductionHigh4 };
             float[] lows = { rating.NoiseReductionLow1, rating.NoiseReductionLow2, rating.NoiseReductionLow3, rating.NoiseReductionLow4 };
@@ -202,6 +209,11 @@ namespace Norbetor.Dart.Hpd.Calculator
             g.DrawString("10th Percentile of Users", SystemFonts.DefaultFont, Brushes.Black, 62, height + 42);
             g.DrawString("90th Percentile of Users", SystemFonts.DefaultFont, Brushes.Black, 62, height + 54);
 
+            SaveGraph(rating, image);
+        }
+
+        private static void SaveGraph(BasicRating rating, Image image)
+        {
             MemoryStream stream = new MemoryStream();
             image.Save(stream, ImageFormat.Png);
             rating.NoiseReductionGraphData = stream.ToArray();
