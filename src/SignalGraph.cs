@@ -87,7 +87,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                 int first = SampleAt(x);
                 int last = Math.Max(first, SampleAt(x + 1) - 1);
                 float low = float.MaxValue, high = float.MinValue;
-                for (int i = first; i <= last; i++)
+                // The column also takes the sample before it, so that neighbouring columns join.
+                for (int i = Math.Max(mFirstSample, first - 1); i <= last; i++)
                 {
                     low = Math.Min(low, mChannel.Data[i]);
                     high = Math.Max(high, mChannel.Data[i]);

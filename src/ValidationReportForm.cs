@@ -26,6 +26,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             report.Font = new Font(FontFamily.GenericMonospace, 9);
             report.Dock = DockStyle.Fill;
             report.Text = text;
+            report.TabStop = false;
 
             Button close = new Button();
             close.Text = "Close";
