@@ -423,6 +423,8 @@ namespace Norbetor.Dart.Hpd.Calculator
     {
       SplashForm splash = new SplashForm();
       splash.Show();
+      // Mono maps the window and paints it only while this thread handles its events.
+      Application.DoEvents();
       splash.Update();
       Thread.Sleep(2000);
     }
