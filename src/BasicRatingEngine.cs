@@ -81,9 +81,13 @@ namespace Norbetor.Dart.Hpd.Calculator
             for (int band = 0; band < 7; band++)
             {
                 bands[band] = new double[results.Count];
-                for (int i = 0; i < results.Count; i++)
+            }
+            for (int i = 0; i < results.Count; i++)
+            {
+                float[] values = GetBands(results[i]);
+                for (int band = 0; band < 7; band++)
                 {
-                    bands[band][i] = GetBands(results[i])[band];
+                    bands[band][i] = values[band];
                 }
             }
             rating.MeanAttenuation125Hz = (float)Statistics.Mean(bands[0]);

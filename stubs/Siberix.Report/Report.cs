@@ -131,7 +131,7 @@ namespace Siberix.Report
         private XmlElement mSection;
         private Box mMargins;
         private XGraphics mGraphics;
-        private float mTop, mBottom, mY;
+        private float mBottom, mY;
 
         public PageWriter(PdfDocument document, XmlElement styles)
         {
@@ -251,7 +251,7 @@ namespace Siberix.Report
             page.Size = PdfSharp.PageSize.Letter;
             mPages.Add(new KeyValuePair<PdfPage, XmlElement>(page, mSection));
             mGraphics = XGraphics.FromPdfPage(page);
-            mTop = mY = mMargins.Top;
+            mY = mMargins.Top;
             mBottom = (float)page.Height.Point - mMargins.Bottom - Height(mSection["footer"]) - 5;
         }
 
@@ -283,7 +283,7 @@ namespace Siberix.Report
                         mY += cellPad.Bottom;
                         continue;
                     }
-                    if (mY + rowHeight > mBottom && mY > mTop)
+                    if (mY + rowHeight > mBottom && mY > mMargins.Top)
                     {
                         NewPage();
                     }
@@ -293,7 +293,7 @@ namespace Siberix.Report
                 mY += pad.Bottom;
                 return;
             }
-            if (mY + height > mBottom && mY > mTop)
+            if (mY + height > mBottom && mY > mMargins.Top)
             {
                 NewPage();
             }
