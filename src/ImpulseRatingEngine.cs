@@ -465,10 +465,10 @@ namespace Norbetor.Dart.Hpd.Calculator {
             int points = result.StopIndex - result.StartIndex + 1;
             int newPoints = CalculatePaddedLength(points);
 
-            // COPY THE X,Y DATA TO THE USE IN THE TRANSFORM
+            // COPY THE X,Y DATA TO THE USE IN THE TRANSFORM; PAST THE END OF THE DATA THE PADDING STAYS ZERO
             double[] temp = new double[newPoints * 2];
             int j = result.StartIndex;
-            for (int i = 0; i < temp.Length; i += 2) {
+            for (int i = 0; i < temp.Length && j < channel.Data.Length; i += 2) {
                 temp[i] = channel.Data[j++] - channel.DC;
                 temp[i + 1] = 0.0;
             }

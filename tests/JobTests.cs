@@ -245,7 +245,8 @@ namespace Norbetor.Dart.Hpd.Calculator
 
         /// <summary>
         /// Writes an impulse data file whose channels carry an impulse of the level's peak, the
-        /// ear channels scaled by the gain given.
+        /// ear channels scaled by the gain given. The data ends past the analysis window's stop
+        /// index but before the end of its power-of-two padding.
         /// </summary>
         private string WriteImpulseFile(string name, string dataType, int set, int shot, int level, double earGain)
         {
@@ -258,7 +259,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             {
                 double peak = 20e-6 * Math.Pow(10, level / 20.0) * (c == 0 ? 1 : earGain);
                 xml.Append("<Channel><Position>" + positions[c] + "</Position><Data>");
-                for (int i = 0; i < 4200; i++)
+                for (int i = 0; i < 3600; i++)
                 {
                     double t = (i - 150) / 10.0;
                     double value = t < 0 ? 0 : peak * (1 - t) * Math.Exp(-t);
