@@ -267,7 +267,7 @@ namespace Siberix.Report
                 float tableWidth = Size(block.GetAttribute("width"), width, width);
                 Box pad = Paddings(block);
                 mY += pad.Top;
-                foreach (XmlElement row in Children(block, "row"))
+                foreach (XmlElement row in Children(block, "header", "row"))
                 {
                     float rowX = x + pad.Left, rowWidth = tableWidth - pad.Left - pad.Right;
                     float rowHeight = Row(block, row, rowX, mY, rowWidth, false);
@@ -322,12 +322,15 @@ namespace Siberix.Report
             return 0;
         }
 
+        /// <summary>
+        /// A table's header and rows, one under the other, in the order written.
+        /// </summary>
         private float Table(XmlElement table, float x, float y, float width, bool draw)
         {
             float tableWidth = Size(table.GetAttribute("width"), width, width);
             Box pad = Paddings(table);
             float bottom = y + pad.Top;
-            foreach (XmlElement row in Children(table, "row"))
+            foreach (XmlElement row in Children(table, "header", "row"))
             {
                 bottom += Row(table, row, x + pad.Left, bottom, tableWidth - pad.Left - pad.Right, draw);
             }
