@@ -617,11 +617,13 @@ namespace Norbetor.Dart.Hpd.Calculator {
                 // the control's minimum and maximum.
                 nTestSubjects.Value = Convert.ToDecimal( mReatTest.SubjectCount );
                 nReatTrialsPerSubject.Value = Convert.ToDecimal( mReatTest.TrialCount );
+                gridREAT.DataSource = mReatTest.TestData;
             }
 
             // Populate the MIRE rating test data
             if ( mMireTest != null ) {
                 nMireTrialsPerSubject.Value = Convert.ToDecimal( mMireTest.TrialCount );
+                gridMire.DataSource = mMireTest.TestData;
             }
 
             // Populate the Impulse rating test data

@@ -75,7 +75,8 @@ namespace Norbetor.Dart.Hpd.ObjectModel
     {
         public Manufacturer()
         {
-            Name = Address1 = Address2 = City = StateProvince = ZipPostal = PhoneNumber = Website = string.Empty;
+            // StateProvince and Country start null, which the form reads as none chosen.
+            Name = Address1 = Address2 = City = ZipPostal = PhoneNumber = Website = string.Empty;
         }
 
         public string Name { get; set; }
