@@ -427,6 +427,7 @@ namespace Norbetor.Dart.Hpd.Calculator
       Application.DoEvents();
       splash.Update();
       Thread.Sleep(2000);
+      splash.Close();
     }
     private bool ValidateProject()
     {
@@ -513,35 +514,35 @@ namespace Norbetor.Dart.Hpd.Calculator
       }
       else if (errors.ContainsKey("TestNumber"))
       {
-        TabControl1.SelectedTab = tabGeneral;
+        TabControl1.SelectedTab = tabREAT;
         ValidationMessage(errors["TestNumber"]);
         txtTest.Focus();
         return false;
       }
       else if (errors.ContainsKey("TestSubjectCount"))
       {
-        TabControl1.SelectedTab = tabGeneral;
+        TabControl1.SelectedTab = tabREAT;
         ValidationMessage(errors["TestSubjectCount"]);
         nTestSubjects.Focus();
         return false;
       }
       else if (errors.ContainsKey("ReatTrialCount"))
       {
-        TabControl1.SelectedTab = tabGeneral;
+        TabControl1.SelectedTab = tabREAT;
         ValidationMessage(errors["ReatTrialCount"]);
         nReatTrialsPerSubject.Focus();
         return false;
       }
       else if (errors.ContainsKey("MireTrialCount"))
       {
-        TabControl1.SelectedTab = tabGeneral;
+        TabControl1.SelectedTab = tabMIRE;
         ValidationMessage(errors["MireTrialCount"]);
         nMireTrialsPerSubject.Focus();
         return false;
       }
       else if (errors.ContainsKey("TestLab"))
       {
-        TabControl1.SelectedTab = tabGeneral;
+        TabControl1.SelectedTab = tabREAT;
         ValidationMessage(errors["TestLab"]);
         txtTestLab.Focus();
         return false;
@@ -789,7 +790,7 @@ namespace Norbetor.Dart.Hpd.Calculator
     private void nTestSubjects_ValueChanged(object sender, EventArgs e)
     {
       // The subject count is shared by REAT and MIRE. Data is resized only when the trial count is
-      // also nonzero, and UpdateUI runs only if the tab has to appear or disappear.
+      // also nonzero, and UpdateUI then shows or hides the tabs and the import entries.
       mReatTest.SubjectCount = Convert.ToInt32(nTestSubjects.Value);
       if (mMireTest != null)
       {
@@ -800,24 +801,13 @@ namespace Norbetor.Dart.Hpd.Calculator
         if (mReatTest != null && mReatTest.TrialCount > 0)
         {
           resizeReatData();
-          if (!TabControl1.TabPages.Contains(tabREAT))
-          {
-            UpdateUI();
-          }
         }
         if (mMireTest != null && mMireTest.TrialCount > 0)
         {
           resizeMireData();
-          if (!TabControl1.TabPages.Contains(tabMIRE))
-          {
-            UpdateUI();
-          }
         }
       }
-      else
-      {
-        UpdateUI();
-      }
+      UpdateUI();
     }
     private void nReatTrialsPerSubject_ValueChanged(object sender, EventArgs e)
     {
@@ -825,15 +815,8 @@ namespace Norbetor.Dart.Hpd.Calculator
       if (mReatTest.SubjectCount > 0 && mReatTest.TrialCount > 0)
       {
         resizeReatData();
-        if (!TabControl1.TabPages.Contains(tabREAT))
-        {
-          UpdateUI();
-        }
       }
-      else
-      {
-        UpdateUI();
-      }
+      UpdateUI();
     }
     private void barMain_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
     {
@@ -1098,15 +1081,8 @@ namespace Norbetor.Dart.Hpd.Calculator
         if (mMireTest.SubjectCount > 0 && mMireTest.TrialCount > 0)
         {
           resizeMireData();
-          if (!TabControl1.Contains(tabMIRE))
-          {
-            UpdateUI();
-          }
         }
-        else
-        {
-          UpdateUI();
-        }
+        UpdateUI();
       }
     }
   }

@@ -414,6 +414,13 @@ namespace Norbetor.Dart.Hpd.Calculator
 				this.mCalibrationSetFilter.Items.Add( "Set " + i.ToString() );
 			}
 			this.mCalibrationSetFilter.SelectedIndex = 0;
+			UpdateUI();
+		}
+
+		private void nImpulseCount_ValueChanged(object sender, EventArgs e)
+		{
+			// The impulse import entries are offered only while every count is nonzero.
+			UpdateUI();
 		}
 
 		private void mCalibrationSetFilter_SelectedIndexChanged(object sender, EventArgs e)

@@ -1923,6 +1923,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             0,
             0,
             0});
+            this.nSamples.ValueChanged += new System.EventHandler(this.nImpulseCount_ValueChanged);
             // 
             // lblNumberOfShots
             // 
@@ -1950,6 +1951,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             0,
             0,
             0});
+            this.nShots.ValueChanged += new System.EventHandler(this.nImpulseCount_ValueChanged);
             // 
             // lblNumberOfInsertions
             // 
@@ -1972,6 +1974,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             0,
             0,
             0});
+            this.nInsertions.ValueChanged += new System.EventHandler(this.nImpulseCount_ValueChanged);
             // 
             // barMain
             // 
