@@ -199,8 +199,10 @@ namespace Norbetor.Dart.Hpd.Calculator
                                                                   result2.FileName, "Channel"));
                             }
 
-                            // Analyze channel impulse
-                            ImpulseRatingEngine.AnalyzeImpulseResult(result2);
+                            // Analyze channel impulse. A file without its Source channel is
+                            // already reported by the channel count and is not analyzed.
+                            if (result2.GetChannel(ChannelPosition.Source) != null)
+                                ImpulseRatingEngine.AnalyzeImpulseResult(result2);
 
                             // Check for sufficient room to trim the front of the signal                        
                             if (result2.StartIndex < 0)
