@@ -108,8 +108,10 @@ namespace Norbetor.Dart.Hpd.Calculator
                 writer.WriteAttributeString("left", "30");
                 writer.WriteEndElement();
                 // The right and left paddings of 30 line up with the left padding of the left cell
-                // and the right padding of the right cell above.
-                DrawDataTable(reatTest, writer);                
+                // and the right padding of the right cell above. Without a REAT test the cell stays
+                // empty.
+                if (reatTest != null)
+                    DrawDataTable(reatTest, writer);                
                 
                 writer.WriteEndElement();
 

@@ -465,10 +465,10 @@ namespace Norbetor.Dart.Hpd.Calculator {
             int points = result.StopIndex - result.StartIndex + 1;
             int newPoints = CalculatePaddedLength(points);
 
-            // COPY THE X,Y DATA TO THE USE IN THE TRANSFORM; PAST THE END OF THE DATA THE PADDING STAYS ZERO
+            // COPY THE WINDOW'S X,Y DATA TO THE USE IN THE TRANSFORM; THE PADDING AFTER IT STAYS ZERO
             double[] temp = new double[newPoints * 2];
             int j = result.StartIndex;
-            for (int i = 0; i < temp.Length && j < channel.Data.Length; i += 2) {
+            for (int i = 0; i < points * 2 && j < channel.Data.Length; i += 2) {
                 temp[i] = channel.Data[j++] - channel.DC;
                 temp[i + 1] = 0.0;
             }
@@ -822,6 +822,12 @@ namespace Norbetor.Dart.Hpd.Calculator {
             MemoryStream stream = new MemoryStream();
             image.Save(stream, ImageFormat.Png);
             rating.NoiseReductionGraphData = stream.ToArray();
+            stream.Dispose();
+            f.Dispose();
+            dashPen.Dispose();
+            solidPen.Dispose();
+            g.Dispose();
+            image.Dispose();
         }
 
         /// <summary>

@@ -32,8 +32,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                 }
             }
             // The test is picked the same way, so the last ImpulseTest wins. It stays null when
-            // the device has none, and it is still passed on to the sample summary, the graph and
-            // the data table.
+            // the device has none; the sample summary then has no sample rows and the data table
+            // is left out.
             foreach (DeviceTest workingTest in project.Device.Tests)
             {
                 if (workingTest as ImpulseTest != null)
@@ -96,7 +96,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                 writer.WriteAttributeString("left", "30");
                 writer.WriteEndElement();
 
-                DrawDataTable(rating, impulseTest, writer);
+                if (impulseTest != null)
+                    DrawDataTable(rating, impulseTest, writer);
                 // Closes the cell, row and table opened for the data table.
                 writer.WriteEndElement();
                 writer.WriteEndElement();
@@ -881,7 +882,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             // Each per-sample array is indexed from 0 to SampleCount − 1, so every one must hold
             // at least SampleCount entries, or an IndexOutOfRangeException stops the report
             // midway. Rows are captioned from 1, so index 0 is "Sample 1".
-            for (int i = 0; i < test.SampleCount; i++)
+            for (int i = 0; test != null && i < test.SampleCount; i++)
             {
                 DrawValuesTableRow(string.Format("Sample {0}", i + 1), rating.LowSampleAverages[i],rating.LowSampleStandardDeviations[i], rating.MidSampleAverages[i], rating.MidSampleStandardDeviations[i], rating.HighSampleAverages[i], rating.HighSampleStandardDeviations[i], writer);
             }

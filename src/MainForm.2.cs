@@ -273,8 +273,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                                     calibrationDataLookup.Add(result2.Id, result2);
                                     calibrationData.Add(result2);
                                     // The first accepted file in a set fixes that set's level. A
-                                    // later file with a different level is reported, but it has
-                                    // already been added, so it is still saved.
+                                    // later file with a different level is reported and taken out
+                                    // again, so it is not saved.
                                     if (calibrationSetLevels[result2.CalibrationSet - 1] == 0)
                                     {
                                         calibrationSetLevels[result2.CalibrationSet - 1] = result2.Level;
@@ -286,6 +286,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                                             list.Add(new ImpulseDataException(
                                                 "Level for calibration data file does not match other files in same set.",
                                                      result2.FileName, "Level"));
+                                            calibrationDataLookup.Remove(result2.Id);
+                                            calibrationData.Remove(result2);
                                         }
                                     }
                                 }

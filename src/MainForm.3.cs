@@ -391,6 +391,9 @@ namespace Norbetor.Dart.Hpd.Calculator
           // be fitted again after a resize, or restored, without losing quality.
           Bitmap fittedImage = new Bitmap(image, newSize.Width, newSize.Height);
 
+          // The earlier scaled copy is released; the original in Tag never is.
+          if (picImage.Image != null && picImage.Image != image)
+            picImage.Image.Dispose();
           picImage.Image = null;
           picImage.SizeMode = PictureBoxSizeMode.CenterImage;
           picImage.Image = fittedImage;

@@ -19,6 +19,8 @@ namespace Norbetor.Dart.Hpd.Calculator
 		private void btnClear_Click(object sender, System.EventArgs e)
 		{
 			picImage.Image = null;
+			if (picImage.Tag != null)
+				((Image)picImage.Tag).Dispose();
 			picImage.Tag = null;
 		}
 
@@ -31,8 +33,11 @@ namespace Norbetor.Dart.Hpd.Calculator
 				{
 					// The loaded image is kept in Tag, and handleFitToWindow derives the displayed
 					// image from it. Image.FromFile reports an unsupported or corrupt file as an
-					// OutOfMemoryException.
+					// OutOfMemoryException. The image it replaces is released, which frees its file.
+					Image previous = this.picImage.Tag as Image;
 					this.picImage.Tag = System.Drawing.Image.FromFile(this.dlgOpenImage.FileName);
+					if (previous != null)
+						previous.Dispose();
 					handleFitToWindow( true );
 				}
 				catch( System.OutOfMemoryException )
@@ -316,10 +321,9 @@ namespace Norbetor.Dart.Hpd.Calculator
 
 			this.gridTestFiles.Height = mImpulseSecondGridHeight + 2*vHeight/3;
 
-			// The second graph is offset from the test grid's original top rather than its own
-			// original top, so it follows the grid as that grid moves.
-			this.picAtfRightChannel.Top = mImpulseSecondGridTop + vHeight/3;
-			this.lblAtfRightChannel.Top = mImpulseSecondGridLabelTop + vHeight/3;
+			// The second graph moves down by a third, as the test grid does.
+			this.picAtfRightChannel.Top = mImpulseSecondGraphTop + vHeight/3;
+			this.lblAtfRightChannel.Top = mImpulseSecondGraphLabelTop + vHeight/3;
 
 			this.picAtfLeftChannel.Top = mImpulseThirdGraphTop + 2*vHeight/3;
 			this.lblAtfLeftChannel.Top = mImpulseThirdGraphLabelTop + 2*vHeight/3;
@@ -385,21 +389,24 @@ namespace Norbetor.Dart.Hpd.Calculator
 		private void picFreeFieldChannel_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			this.StopGraphZoom( e.X, e.Y );
-			// A double-click ends any zoom drag, then resets the graph's view. This assumes the
-			// channel's signal has already been loaded.
-			this.mFreeFieldSignal.Reset();
+			// A double-click ends any zoom drag, then resets the graph's view once a channel's
+			// signal has been loaded.
+			if( this.mFreeFieldSignal != null )
+				this.mFreeFieldSignal.Reset();
 		}
 
 		private void picAtfRightChannel_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			this.StopGraphZoom( e.X, e.Y );
-			this.mAtfRightSignal.Reset();
+			if( this.mAtfRightSignal != null )
+				this.mAtfRightSignal.Reset();
 		}
 
 		private void picAtfLeftChannel_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			this.StopGraphZoom( e.X, e.Y );
-			this.mAtfLeftSignal.Reset();
+			if( this.mAtfLeftSignal != null )
+				this.mAtfLeftSignal.Reset();
 		}
 
 		private void nCalibrationSets_ValueChanged(object sender, EventArgs e)

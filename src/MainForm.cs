@@ -197,6 +197,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
                 treeFeatures.Nodes.Add(miscNode);
 
                 // open the features file
+                reader.Close();
                 reader = new StreamReader(assembly.GetManifestResourceStream("Norbetor.Dart.Hpd.Calculator.Features.csv"));
 
                 // read each line in the file

@@ -119,11 +119,15 @@ namespace Norbetor.Dart.Hpd.Calculator
                 writer.WriteEndElement();  //paddings
 
                 // On is printed before Off here, even though in TestData the Off block comes
-                // first. The order on the page and the order of storage are independent.
-                NoiseCancelRatingReport.DrawDataTable(mireTest, true,
-                    writer);
-                NoiseCancelRatingReport.DrawDataTable(mireTest, false,
-                    writer);
+                // first. The order on the page and the order of storage are independent. Without
+                // a MIRE test the cell stays empty.
+                if (mireTest != null)
+                {
+                    NoiseCancelRatingReport.DrawDataTable(mireTest, true,
+                        writer);
+                    NoiseCancelRatingReport.DrawDataTable(mireTest, false,
+                        writer);
+                }
 
                 writer.WriteEndElement();  //cell
                 writer.WriteEndElement();  //row

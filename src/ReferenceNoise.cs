@@ -403,16 +403,17 @@ namespace Norbetor.Dart.Hpd.Calculator
 
 		public override int GetHashCode()
 		{
-			return (int)mFrequency125HZ;
+			// Equal noises have equal spectral balance, so the hash comes from it alone.
+			return mSpectralBalance.GetHashCode();
 		}
 
 		public static bool operator ==(ReferenceNoise r1, ReferenceNoise r2)
 		{
-			// The left operand must not be null. A null right operand compares unequal, because
-			// Equals returns false for it.
+			// A null left operand equals only a null right operand. A null right operand
+			// otherwise compares unequal, because Equals returns false for it.
 			if (ReferenceEquals(r1, null))
 			{
-				throw new ArgumentNullException("r1");
+				return ReferenceEquals(r2, null);
 			}
 
 			return r1.Equals(r2);
@@ -420,7 +421,6 @@ namespace Norbetor.Dart.Hpd.Calculator
 
 		public static bool operator !=(ReferenceNoise r1, ReferenceNoise r2)
 		{
-			// Inherits the throw on a null left operand.
 			return !(r1 == r2);
 		}
 

@@ -89,6 +89,7 @@ namespace Norbetor.Dart.Hpd.Calculator
                 System.Drawing.Text.TextRenderingHint.AntiAlias;
             e.Graphics.DrawString("HPDCalc", font, whiteBrush, 25, 30);
 
+            font.Dispose();
             font = new Font("Arial", 12, (FontStyle.Bold | FontStyle.Italic));
 
             System.Version version = System.Reflection.Assembly.
@@ -112,6 +113,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                 font, whiteBrush, 20, 310);
             e.Graphics.DrawString("Contractor: Example Contracting Co.",
                 font, whiteBrush, 20, 330);
+            font.Dispose();
+            whiteBrush.Dispose();
         }
 	}
 }

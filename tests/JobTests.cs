@@ -357,6 +357,25 @@ namespace Norbetor.Dart.Hpd.Calculator
             byte[] bytes = File.ReadAllBytes(path);
             Assert.AreEqual("%PDF-", Encoding.ASCII.GetString(bytes, 0, 5));
             Assert.Greater(bytes.Length, 10000);
+
+            // Each rating's section is written even when the device holds no test of its kind.
+            project.Device.Tests.Clear();
+            project.Device.Ratings.Add(new NoiseCancelRating());
+            project.Device.Ratings.Add(new ImpulseRating());
+            ReportEngine.CreateReport(project, mFolder).Publish(path);
+            Assert.Greater(new FileInfo(path).Length, 1000);
+        }
+
+        [Test]
+        public void ReferenceNoisesAreEqualBySpectralBalance()
+        {
+            ReferenceNoise quiet = new ReferenceNoise("A", 80, 80, 80, 80, 80, 80, 80, false, false);
+            ReferenceNoise loud = new ReferenceNoise("B", 90, 90, 90, 90, 90, 90, 90, false, false);
+            Assert.IsTrue(quiet == loud);
+            Assert.AreEqual(quiet.GetHashCode(), loud.GetHashCode());
+            ReferenceNoise none = null;
+            Assert.IsTrue(none == null);
+            Assert.IsTrue(none != quiet);
         }
     }
 }
