@@ -362,8 +362,9 @@ namespace Norbetor.Dart.Hpd.Calculator
             project.Device.Tests.Clear();
             project.Device.Ratings.Add(new NoiseCancelRating());
             project.Device.Ratings.Add(new ImpulseRating());
-            ReportEngine.CreateReport(project, mFolder).Publish(path);
-            Assert.Greater(new FileInfo(path).Length, 1000);
+            string bare = Path.Combine(mFolder, "bare.pdf");
+            ReportEngine.CreateReport(project, mFolder).Publish(bare);
+            Assert.Greater(new FileInfo(bare).Length, 1000);
         }
 
         [Test]
