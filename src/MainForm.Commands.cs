@@ -754,7 +754,7 @@ namespace Norbetor.Dart.Hpd.Calculator
       if (rbEarplug.Checked)
         UpdateUI();
     }
-    private void rbSemiInsert_CheckedChanged(object sender, EventArgs e)
+    private void rbBanded_CheckedChanged(object sender, EventArgs e)
     {
       if (rbBanded.Checked)
         UpdateUI();

@@ -801,7 +801,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             this.rbBanded.Text = "Banded";
             this.toolTips.SetToolTip(this.rbBanded, "Hearing protection device that consists of a headband that hold two caps in plac" +
                     "e over the ear canal.");
-            this.rbBanded.CheckedChanged += new System.EventHandler(this.rbSemiInsert_CheckedChanged);
+            this.rbBanded.CheckedChanged += new System.EventHandler(this.rbBanded_CheckedChanged);
             // 
             // rbEarplug
             // 
