@@ -60,8 +60,6 @@ namespace Norbetor.Dart.Hpd.Calculator
                 int[] calibrationSetLevels =
                     new int[(int)nCalibrationSets.Value];
 
-                DateTime benchPressTime = System.DateTime.Now;
-
                 // Synchronized wrappers are required because the two worker threads dequeue input
                 // and enqueue output while this thread polls the output queue.
                 mInputQueue = Queue.Synchronized(new Queue());
@@ -111,8 +109,6 @@ namespace Norbetor.Dart.Hpd.Calculator
                             IncrementProcessing("Processed file " + result2.FileName);
 
                             // Validate file.
-                            string errMsg = string.Format("Error in file {0}\r\n", result2.FileName);
-
                             // Every check below appends its own message rather than stopping, so
                             // one file can produce several report rows.
                             if (result2.DataType != "Test" && result2.DataType != "Calibration")
@@ -338,7 +334,6 @@ namespace Norbetor.Dart.Hpd.Calculator
                                     // so always mismatches.
                                     if (calibrationSetLevels[tr.CalibrationSet - 1] != tr.Level)
                                     {
-                                        string errMsg = string.Format("Error in file {0}\r\n", tr.FileName);
                                         list.Add(new ImpulseDataException("Level for calibration set does not match test file.",
                                                                           tr.FileName, "Level"));
                                     }
@@ -400,18 +395,14 @@ namespace Norbetor.Dart.Hpd.Calculator
 
                 // Save results
                 mImpulseTest.CalibrationData.Clear();
-                foreach (ImpulseTestResult tr2 in calibrationDataLookup.Values)
+                foreach (ImpulseTestResult tr in calibrationDataLookup.Values)
                 {
-
-                    ImpulseTestResult tr = tr2 as ImpulseTestResult;
                     mImpulseTest.CalibrationData.Add(tr);
                 }
 
                 mImpulseTest.TestData.Clear();
-                foreach (ImpulseTestResult tr2 in testDataLookup.Values)
+                foreach (ImpulseTestResult tr in testDataLookup.Values)
                 {
-
-                    ImpulseTestResult tr = tr2 as ImpulseTestResult;
                     mImpulseTest.TestData.Add(tr);
                 }
 
@@ -839,8 +830,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             // current REAT data.
             foreach (Rating baseR in mProject.Device.Ratings)
             {
-                Rating r2 = baseR;
-                existingRating = r2 as BasicRating;
+                existingRating = baseR as BasicRating;
                 if (existingRating != null)
                 {
                     break;
@@ -866,8 +856,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             NoiseCancelRating ncr = null;
             foreach (Rating baseR in mProject.Device.Ratings)
             {
-                Rating r2 = baseR;
-                ncr = r2 as NoiseCancelRating;
+                ncr = baseR as NoiseCancelRating;
                 if (ncr != null)
                 {
                     break;
@@ -897,8 +886,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             ImpulseRating ir = null;
             foreach (Rating baseR in mProject.Device.Ratings)
             {
-                Rating r2 = baseR;
-                ir = r2 as ImpulseRating;
+                ir = baseR as ImpulseRating;
                 if (ir != null)
                 {
                     break;

@@ -643,14 +643,12 @@ namespace Norbetor.Dart.Hpd.Calculator {
 				// Bind grid
 				BindingList<ImpulseTestResult> testSource = new BindingList<ImpulseTestResult>();
 				foreach ( ImpulseTestResult result in mImpulseTest.TestData ) {
-					ImpulseTestResult r = result;
-					testSource.Add( r );
+					testSource.Add( result );
 				}
 
 				BindingList<ImpulseTestResult> calibrationSource = new BindingList<ImpulseTestResult>();
 				foreach ( ImpulseTestResult result in mImpulseTest.CalibrationData ) {
-					ImpulseTestResult r = result;
-					calibrationSource.Add( r );
+					calibrationSource.Add( result );
 				}
 				gridTestFiles.DataSource = testSource;
 				gridCalibrationFiles.DataSource = calibrationSource;
