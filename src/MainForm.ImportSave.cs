@@ -104,112 +104,112 @@ namespace Norbetor.Dart.Hpd.Calculator
                     {
                         {
                             // Open the file and extract the impulse data
-                            ImpulseTestResult result2 = result as ImpulseTestResult;
+                            ImpulseTestResult impulseResult = result as ImpulseTestResult;
 
-                            IncrementProcessing("Processed file " + result2.FileName);
+                            IncrementProcessing("Processed file " + impulseResult.FileName);
 
                             // Validate file.
                             // Every check below appends its own message rather than stopping, so
                             // one file can produce several report rows.
-                            if (result2.DataType != "Test" && result2.DataType != "Calibration")
+                            if (impulseResult.DataType != "Test" && impulseResult.DataType != "Calibration")
                             {
                                 isValid = false;
-                                list.Add(new ImpulseDataException("Invalid DataType value: " + result2.DataType,
-                                                                  result2.FileName, "DataType"));
+                                list.Add(new ImpulseDataException("Invalid DataType value: " + impulseResult.DataType,
+                                                                  impulseResult.FileName, "DataType"));
                             }
 
                             // Insertion, Sample and Shot are limited to 1..N by the matching
                             // numeric controls. Calibration files only have their Shot checked,
                             // against the calibration shot count.
-                            if (result2.DataType == "Test")
+                            if (impulseResult.DataType == "Test")
                             {
                                 // Insertion
-                                if (result2.Insertion < 1 || result2.Insertion > nInsertions.Value)
+                                if (impulseResult.Insertion < 1 || impulseResult.Insertion > nInsertions.Value)
                                 {
                                     isValid = false;
-                                    list.Add(new ImpulseDataException("Invalid Insertion value: " + result2.Insertion,
-                                                                      result2.FileName, "Insertion"));
+                                    list.Add(new ImpulseDataException("Invalid Insertion value: " + impulseResult.Insertion,
+                                                                      impulseResult.FileName, "Insertion"));
                                 }
 
                                 // Sample
-                                if (result2.Sample < 1 || result2.Sample > nSamples.Value)
+                                if (impulseResult.Sample < 1 || impulseResult.Sample > nSamples.Value)
                                 {
                                     isValid = false;
-                                    list.Add(new ImpulseDataException("Invalid Sample value: " + result2.Sample,
-                                                                      result2.FileName, "Sample"));
+                                    list.Add(new ImpulseDataException("Invalid Sample value: " + impulseResult.Sample,
+                                                                      impulseResult.FileName, "Sample"));
                                 }
 
                                 // Shot
-                                if (result2.Shot < 1 || result2.Shot > nShots.Value)
+                                if (impulseResult.Shot < 1 || impulseResult.Shot > nShots.Value)
                                 {
                                     isValid = false;
-                                    list.Add(new ImpulseDataException("Invalid Shot value: " + result2.Shot,
-                                                                      result2.FileName, "Shot"));
+                                    list.Add(new ImpulseDataException("Invalid Shot value: " + impulseResult.Shot,
+                                                                      impulseResult.FileName, "Shot"));
                                 }
                             }
-                            else if (result2.DataType == "Calibration")
+                            else if (impulseResult.DataType == "Calibration")
                             {
                                 // Shot
-                                if (result2.Shot < 1 || result2.Shot> nCalibrationShots.Value)
+                                if (impulseResult.Shot < 1 || impulseResult.Shot> nCalibrationShots.Value)
                                 {
                                     isValid = false;
-                                    list.Add(new ImpulseDataException("Invalid Shot value: " + result2.Shot,
-                                                                      result2.FileName, "Shot"));
+                                    list.Add(new ImpulseDataException("Invalid Shot value: " + impulseResult.Shot,
+                                                                      impulseResult.FileName, "Shot"));
                                 }
                             }
 
                             // Set
-                            if (result2.CalibrationSet < 1 || result2.CalibrationSet > nCalibrationSets.Value)
+                            if (impulseResult.CalibrationSet < 1 || impulseResult.CalibrationSet > nCalibrationSets.Value)
                             {
                                 isValid = false;
                                 list.Add(new ImpulseDataException("Invalid CalibrationSet value: "
-                                                                  + result2.CalibrationSet,
-                                                                  result2.FileName, "CalibrationSet"));
+                                                                  + impulseResult.CalibrationSet,
+                                                                  impulseResult.FileName, "CalibrationSet"));
 
                             }
 
                             // Level
-                            if (result2.Level != 130 && result2.Level != 150 && result2.Level != 170)
+                            if (impulseResult.Level != 130 && impulseResult.Level != 150 && impulseResult.Level != 170)
                             {
                                 isValid = false;
-                                list.Add(new ImpulseDataException("Invalid Level value: " + result2.Level,
-                                                                  result2.FileName, "Level"));
+                                list.Add(new ImpulseDataException("Invalid Level value: " + impulseResult.Level,
+                                                                  impulseResult.FileName, "Level"));
                             }
 
                             // Protector
                             if (protector == null)
-                                protector = result2.Protector;
-                            if (result2.Protector != protector)
+                                protector = impulseResult.Protector;
+                            if (impulseResult.Protector != protector)
                             {
                                 isValid = false;
-                                list.Add(new ImpulseDataException("Invalid Protector value: " + result2.Protector,
-                                                                  result2.FileName, "Protector"));
+                                list.Add(new ImpulseDataException("Invalid Protector value: " + impulseResult.Protector,
+                                                                  impulseResult.FileName, "Protector"));
                             }
 
                             // Channels
-                            if (!(result2.Channels.Count == 3))
+                            if (!(impulseResult.Channels.Count == 3))
                             {
                                 isValid = false;
                                 list.Add(new ImpulseDataException("Invalid number of Channels: "
-                                    + result2.Channels.Count,
-                                                                  result2.FileName, "Channel"));
+                                    + impulseResult.Channels.Count,
+                                                                  impulseResult.FileName, "Channel"));
                             }
 
                             // Analyze channel impulse. A file without its Source channel is
                             // already reported by the channel count and is not analyzed.
-                            if (result2.GetChannel(ChannelPosition.Source) != null)
-                                ImpulseRatingEngine.AnalyzeImpulseResult(result2);
+                            if (impulseResult.GetChannel(ChannelPosition.Source) != null)
+                                ImpulseRatingEngine.AnalyzeImpulseResult(impulseResult);
 
                             // Check for sufficient room to trim the front of the signal                        
-                            if (result2.StartIndex < 0)
+                            if (impulseResult.StartIndex < 0)
                             {
                                 isValid = false;
                                 list.Add(new ImpulseDataException("Insufficient pre-trigger signal",
-                                                                 result2.FileName, "Channel"));
+                                                                 impulseResult.FileName, "Channel"));
                             }
 
                             // Channels
-                            foreach (ChannelData c in result2.Channels)
+                            foreach (ChannelData c in impulseResult.Channels)
                             {
                                 if (c.Position != ChannelPosition.External &&
                                     c.Position != ChannelPosition.EarCanal &&
@@ -217,73 +217,73 @@ namespace Norbetor.Dart.Hpd.Calculator
                                 {
                                     isValid = false;
                                     list.Add(new ImpulseDataException("Invalid Position value:" + c.Position,
-                                        result2.FileName, "Position", c.Position));
+                                        impulseResult.FileName, "Position", c.Position));
                                 }
                                 if (c.Data.Length == 0)
                                 {
                                     isValid = false;
                                     list.Add(new ImpulseDataException("Missing channel data",
-                                                                      result2.FileName, "Data", c.Position));
+                                                                      impulseResult.FileName, "Data", c.Position));
                                 }
 
                                 // Check channel length
-                                if (!(result2.StopIndex < c.Data.Length))
+                                if (!(impulseResult.StopIndex < c.Data.Length))
                                 {
                                     isValid = false;
                                     list.Add(new ImpulseDataException("Signal too short",
-                                                                      result2.FileName, "Data", c.Position));
+                                                                      impulseResult.FileName, "Data", c.Position));
                                 }
                             }
 
-                            if (result2.DataType == "Test")
+                            if (impulseResult.DataType == "Test")
                             {
                                 // Only Ids already accepted are in the lookup. A duplicate of a
                                 // file that was itself invalid is not reported as a duplicate.
-                                if (testDataLookup.ContainsKey(result2.Id))
+                                if (testDataLookup.ContainsKey(impulseResult.Id))
                                 {
                                     isValid = false;
                                     list.Add(new ImpulseDataException("Duplicate test data file found",
-                                                                      result2.FileName));
+                                                                      impulseResult.FileName));
                                 }
                             }
-                            else if (result2.DataType == "Calibration")
+                            else if (impulseResult.DataType == "Calibration")
                             {
-                                if (calibrationDataLookup.ContainsKey(result2.Id))
+                                if (calibrationDataLookup.ContainsKey(impulseResult.Id))
                                 {
                                     isValid = false;
                                     list.Add(new ImpulseDataException("Duplicate calibration data file found",
-                                                                      result2.FileName));
+                                                                      impulseResult.FileName));
                                 }
                             }
 
                             // Add the result to the data set.
                             if (isValid)
                             {
-                                if (result2.DataType == "Test")
+                                if (impulseResult.DataType == "Test")
                                 {
-                                    testDataLookup.Add(result2.Id, result2);
-                                    testData.Add(result2);
+                                    testDataLookup.Add(impulseResult.Id, impulseResult);
+                                    testData.Add(impulseResult);
                                 }
                                 else
                                 {
-                                    calibrationDataLookup.Add(result2.Id, result2);
-                                    calibrationData.Add(result2);
+                                    calibrationDataLookup.Add(impulseResult.Id, impulseResult);
+                                    calibrationData.Add(impulseResult);
                                     // The first accepted file in a set fixes that set's level. A
                                     // later file with a different level is reported and taken out
                                     // again, so it is not saved.
-                                    if (calibrationSetLevels[result2.CalibrationSet - 1] == 0)
+                                    if (calibrationSetLevels[impulseResult.CalibrationSet - 1] == 0)
                                     {
-                                        calibrationSetLevels[result2.CalibrationSet - 1] = result2.Level;
+                                        calibrationSetLevels[impulseResult.CalibrationSet - 1] = impulseResult.Level;
                                     }
                                     else
                                     {
-                                        if (calibrationSetLevels[result2.CalibrationSet - 1] != result2.Level)
+                                        if (calibrationSetLevels[impulseResult.CalibrationSet - 1] != impulseResult.Level)
                                         {
                                             list.Add(new ImpulseDataException(
                                                 "Level for calibration data file does not match other files in same set.",
-                                                     result2.FileName, "Level"));
-                                            calibrationDataLookup.Remove(result2.Id);
-                                            calibrationData.Remove(result2);
+                                                     impulseResult.FileName, "Level"));
+                                            calibrationDataLookup.Remove(impulseResult.Id);
+                                            calibrationData.Remove(impulseResult);
                                         }
                                     }
                                 }
