@@ -120,37 +120,37 @@ namespace Norbetor.Dart.Hpd.Calculator {
                 switch (result.Level) {
                     case 130:
                         // At 130 and 170 the calibration only keeps the two ear channels for the
-                        // error check. The keypad channel is kept as the free-field input.
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightLeft);
+                        // error check. The free-field channel is kept as the input.
+                        channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         est1301.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightRight);
+                        channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         est1302.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.KeypadMic);
+                        channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
                         fft130Left.Add(fft);
                         break;
                     case 150:
                         // Only the 150 calibration gives transfer functions. For each ear channel,
-                        // its spectrum is divided by the keypad spectrum. The mean of these ratios
-                        // is then applied to the free-field spectra of every level.
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightLeft);
+                        // its spectrum is divided by the free-field spectrum. The mean of these
+                        // ratios is then applied to the free-field spectra of every level.
+                        channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         fft = Transform(fourier, result, channel);
                         fft150Left.Add(fft);
                         est1501.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightRight);
+                        channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         fft = Transform(fourier, result, channel);
                         ff1502.Add(fft);
                         est1502R.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.KeypadMic);
+                        channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
                         ff1501.Add(fft);
                         break;
                     case 170:
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightLeft);
+                        channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         est1701.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightRight);
+                        channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         est1702.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.KeypadMic);
+                        channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
                         fft170Left.Add(fft);
                         break;
@@ -168,35 +168,35 @@ namespace Norbetor.Dart.Hpd.Calculator {
                 // PROCESS EACH LEVEL
                 switch (result.Level) {
                     case 130:
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightLeft);
+                        channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         actual130.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightRight);
+                        channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         actual130R.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.KeypadMic);
+                        channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
                         fft130.Add(fft);
-                        // Peak magnitude in pascals, taken from the DC-removed keypad channel. The
-                        // sum is turned into a mean and then into SPL after the loop.
+                        // Peak magnitude in pascals, taken from the DC-removed free-field channel.
+                        // The sum is turned into a mean and then into SPL after the loop.
                         rating.LowAveragePeak += Math.Abs(channel.Data[channel.PeakIndex] - channel.DC);
                         sample130.Add(result.Sample);
                         break;
                     case 150:
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightLeft);
+                        channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         actual150.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightRight);
+                        channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         actual150R.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.KeypadMic);
+                        channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
                         fft150.Add(fft);
                         rating.MidAveragePeak += Math.Abs(channel.Data[channel.PeakIndex] - channel.DC);
                         sample150.Add(result.Sample);
                         break;
                     case 170:
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightLeft);
+                        channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         actual170.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.RightRight);
+                        channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         actual170R.Add(channel);
-                        channel = result.GetChannel(Norbetor.Dart.Hpd.ObjectModel.ChannelPosition.KeypadMic);
+                        channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
                         fft170.Add(fft);
                         rating.HighAveragePeak += Math.Abs(channel.Data[channel.PeakIndex] - channel.DC);
@@ -393,7 +393,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
 
         /// <summary>
         /// Finds each channel's absolute peak, DC offset and peak SPL. It then sets the analysis
-        /// window from the keypad peak, starting 10 ms before it and ending 300 ms after it.
+        /// window from the free-field peak, starting 10 ms before it and ending 300 ms after it.
         /// </summary>
         public static void AnalyzeImpulseResult(ImpulseTestResult result) {
 
@@ -421,7 +421,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
             }
 
             // ESTABLISH START AND STOP LOCATIONS FOR THE ANALYSIS WINDOW
-            ChannelData cd = result.GetChannel(ChannelPosition.KeypadMic);
+            ChannelData cd = result.GetChannel(ChannelPosition.FreeField);
             // For example, at 48000 Hz with the peak at 5000, StartIndex is 4520 and StopIndex is
             // 19400. StartIndex is negative if the peak comes within 10 ms of the start.
             result.StartIndex = cd.PeakIndex - Convert.ToInt32(result.SampleRate * 0.01);

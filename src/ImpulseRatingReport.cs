@@ -559,10 +559,10 @@ namespace Norbetor.Dart.Hpd.Calculator
                         writer.WriteStartElement("text");
                         writer.WriteAttributeString("style", "normal");
                         writer.WriteAttributeString("align", "right");
-						// Peak SPL comes from the FourFourFour channel alone, rounded to one
+						// Peak SPL comes from the free-field channel alone, rounded to one
 						// decimal. "NA" is shown when the shot or that channel is missing.
-						ChannelData right = testShot == null ? null : testShot.GetChannel(ChannelPosition.FourFourFour);
-						writer.WriteString(right == null ? "NA" : right.ActualPeak.ToString("N1"));
+						ChannelData freeField = testShot == null ? null : testShot.GetChannel(ChannelPosition.FreeField);
+						writer.WriteString(freeField == null ? "NA" : freeField.ActualPeak.ToString("N1"));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 
@@ -573,13 +573,13 @@ namespace Norbetor.Dart.Hpd.Calculator
                         writer.WriteStartElement("text");
                         writer.WriteAttributeString("style", "normal");
                         writer.WriteAttributeString("align", "right");
-						ChannelData left = testShot == null ? null : testShot.GetChannel(ChannelPosition.ThreeThreeThree);
-						ChannelData second = testShot == null ? null : testShot.GetChannel(ChannelPosition.FourOneFour);
-						// Noise reduction is the plain mean of the ThreeThreeThree and FourOneFour
+						ChannelData leftEar = testShot == null ? null : testShot.GetChannel(ChannelPosition.AtfLeftEar);
+						ChannelData rightEar = testShot == null ? null : testShot.GetChannel(ChannelPosition.AtfRightEar);
+						// Noise reduction is the plain mean of the left and right ear
 						// channels, computed in float. For example, 20.0 and 24.5 give 22.25,
 						// which prints as "22.3" (one decimal, current culture). If either channel
 						// is missing, "NA" is shown instead of a one-sided value.
-						writer.WriteString(left == null || second == null ? "NA" : ((left.ImpulseNoiseReduction + second.ImpulseNoiseReduction) / 2.0F).ToString("N1"));
+						writer.WriteString(leftEar == null || rightEar == null ? "NA" : ((leftEar.ImpulseNoiseReduction + rightEar.ImpulseNoiseReduction) / 2.0F).ToString("N1"));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 
@@ -594,8 +594,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                         writer.WriteStartElement("text");
                         writer.WriteAttributeString("style", "normal");
                         writer.WriteAttributeString("align", "right");
-						right = testShot == null ? null : testShot.GetChannel(ChannelPosition.FourFourFour);
-						writer.WriteString(right == null ? "NA" : right.ActualPeak.ToString("N1"));
+						freeField = testShot == null ? null : testShot.GetChannel(ChannelPosition.FreeField);
+						writer.WriteString(freeField == null ? "NA" : freeField.ActualPeak.ToString("N1"));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 
@@ -606,9 +606,9 @@ namespace Norbetor.Dart.Hpd.Calculator
                         writer.WriteStartElement("text");
                         writer.WriteAttributeString("style", "normal");
                         writer.WriteAttributeString("align", "right");
-						left = testShot == null ? null : testShot.GetChannel(ChannelPosition.ThreeThreeThree);
-						second = testShot == null ? null : testShot.GetChannel(ChannelPosition.FourOneFour);
-						writer.WriteString(left == null || second == null ? "NA" : ((left.ImpulseNoiseReduction + second.ImpulseNoiseReduction) / 2.0F).ToString("N1"));
+						leftEar = testShot == null ? null : testShot.GetChannel(ChannelPosition.AtfLeftEar);
+						rightEar = testShot == null ? null : testShot.GetChannel(ChannelPosition.AtfRightEar);
+						writer.WriteString(leftEar == null || rightEar == null ? "NA" : ((leftEar.ImpulseNoiseReduction + rightEar.ImpulseNoiseReduction) / 2.0F).ToString("N1"));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 
@@ -622,8 +622,8 @@ namespace Norbetor.Dart.Hpd.Calculator
                         writer.WriteStartElement("text");
                         writer.WriteAttributeString("style", "normal");
                         writer.WriteAttributeString("align", "right");
-						right = testShot == null ? null : testShot.GetChannel(ChannelPosition.FourFourFour);
-						writer.WriteString(right == null ? "NA" : right.ActualPeak.ToString("N1"));
+						freeField = testShot == null ? null : testShot.GetChannel(ChannelPosition.FreeField);
+						writer.WriteString(freeField == null ? "NA" : freeField.ActualPeak.ToString("N1"));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 
@@ -634,9 +634,9 @@ namespace Norbetor.Dart.Hpd.Calculator
                         writer.WriteStartElement("text");
                         writer.WriteAttributeString("style", "normal");
                         writer.WriteAttributeString("align", "right");
-						left = testShot == null ? null : testShot.GetChannel(ChannelPosition.ThreeThreeThree);
-						second = testShot == null ? null : testShot.GetChannel(ChannelPosition.FourOneFour);
-						writer.WriteString(left == null || second == null ? "NA" : ((left.ImpulseNoiseReduction + second.ImpulseNoiseReduction) / 2.0F).ToString("N1"));
+						leftEar = testShot == null ? null : testShot.GetChannel(ChannelPosition.AtfLeftEar);
+						rightEar = testShot == null ? null : testShot.GetChannel(ChannelPosition.AtfRightEar);
+						writer.WriteString(leftEar == null || rightEar == null ? "NA" : ((leftEar.ImpulseNoiseReduction + rightEar.ImpulseNoiseReduction) / 2.0F).ToString("N1"));
                         writer.WriteEndElement();
                         writer.WriteEndElement();
 

@@ -33,8 +33,8 @@ namespace Norbetor.Dart.Hpd.ObjectModel
     }
 
     /// <summary>
-    /// The three microphones of an impulse data file. Each has several names in the code, all of
-    /// the same value.
+    /// The three microphones of an impulse data file. Each has several names, all of the same
+    /// value, and a data file's Position may give any of them.
     /// </summary>
     public enum ChannelPosition
     {
