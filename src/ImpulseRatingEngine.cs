@@ -77,9 +77,9 @@ namespace Norbetor.Dart.Hpd.Calculator {
             Fourier fourier = new Fourier();
 
             // TRANSFORMED CALIBRATION DATA
-            List<double[]> fft130Left = new List<double[]>();
-            List<double[]> fft150Left = new List<double[]>();
-            List<double[]> fft170Left = new List<double[]>();
+            List<double[]> freeFieldFft130 = new List<double[]>();
+            List<double[]> leftEarFft150 = new List<double[]>();
+            List<double[]> freeFieldFft170 = new List<double[]>();
 
             // TRANSFORMED TEST DATA
             List<double[]> fft130 = new List<double[]>();
@@ -101,17 +101,17 @@ namespace Norbetor.Dart.Hpd.Calculator {
             List<ChannelData> actual150R = new List<ChannelData>();
             List<ChannelData> actual170R = new List<ChannelData>();
 
-            // FREE FIELD FFT FOR POINTS LEFT AND RIGHT OF MIC
-            List<double[]> ff1501 = new List<double[]>();
-            List<double[]> ff1502 = new List<double[]>();
+            // 150 CALIBRATION FFT OF THE FREE FIELD AND THE RIGHT EAR
+            List<double[]> freeFieldFft150 = new List<double[]>();
+            List<double[]> rightEarFft150 = new List<double[]>();
 
             // CHANNELS USED TO CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
-            List<ChannelData> est1301 = new List<ChannelData>();
-            List<ChannelData> est1302 = new List<ChannelData>();
-            List<ChannelData> est1501 = new List<ChannelData>();
-            List<ChannelData> est1502R = new List<ChannelData>();
-            List<ChannelData> est1701 = new List<ChannelData>();
-            List<ChannelData> est1702 = new List<ChannelData>();
+            List<ChannelData> leftEar130 = new List<ChannelData>();
+            List<ChannelData> rightEar130 = new List<ChannelData>();
+            List<ChannelData> leftEar150 = new List<ChannelData>();
+            List<ChannelData> rightEar150 = new List<ChannelData>();
+            List<ChannelData> leftEar170 = new List<ChannelData>();
+            List<ChannelData> rightEar170 = new List<ChannelData>();
 
             // FOR ALL CALIBRATION DATA
             foreach (ImpulseTestResult result in test.CalibrationData) {
@@ -122,12 +122,12 @@ namespace Norbetor.Dart.Hpd.Calculator {
                         // At 130 and 170 the calibration only keeps the two ear channels for the
                         // error check. The free-field channel is kept as the input.
                         channel = result.GetChannel(ChannelPosition.AtfLeftEar);
-                        est1301.Add(channel);
+                        leftEar130.Add(channel);
                         channel = result.GetChannel(ChannelPosition.AtfRightEar);
-                        est1302.Add(channel);
+                        rightEar130.Add(channel);
                         channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
-                        fft130Left.Add(fft);
+                        freeFieldFft130.Add(fft);
                         break;
                     case 150:
                         // Only the 150 calibration gives transfer functions. For each ear channel,
@@ -135,24 +135,24 @@ namespace Norbetor.Dart.Hpd.Calculator {
                         // ratios is then applied to the free-field spectra of every level.
                         channel = result.GetChannel(ChannelPosition.AtfLeftEar);
                         fft = Transform(fourier, result, channel);
-                        fft150Left.Add(fft);
-                        est1501.Add(channel);
+                        leftEarFft150.Add(fft);
+                        leftEar150.Add(channel);
                         channel = result.GetChannel(ChannelPosition.AtfRightEar);
                         fft = Transform(fourier, result, channel);
-                        ff1502.Add(fft);
-                        est1502R.Add(channel);
+                        rightEarFft150.Add(fft);
+                        rightEar150.Add(channel);
                         channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
-                        ff1501.Add(fft);
+                        freeFieldFft150.Add(fft);
                         break;
                     case 170:
                         channel = result.GetChannel(ChannelPosition.AtfLeftEar);
-                        est1701.Add(channel);
+                        leftEar170.Add(channel);
                         channel = result.GetChannel(ChannelPosition.AtfRightEar);
-                        est1702.Add(channel);
+                        rightEar170.Add(channel);
                         channel = result.GetChannel(ChannelPosition.FreeField);
                         fft = Transform(fourier, result, channel);
-                        fft170Left.Add(fft);
+                        freeFieldFft170.Add(fft);
                         break;
                 }
             }
@@ -211,36 +211,36 @@ namespace Norbetor.Dart.Hpd.Calculator {
             rating.HighAveragePeak = (float)Conversion.PascalsToSPL(rating.HighAveragePeak / fft170.Count);
 
             // COMPUTE MEAN OF FREE FIELD FFT RATIO
-            double[] mean1301 = CalculateMeanOfFftRatios(fft150Left, ff1501);
-            double[] mean1302 = CalculateMeanOfFftRatios(ff1502, ff1501);
+            double[] leftTransfer = CalculateMeanOfFftRatios(leftEarFft150, freeFieldFft150);
+            double[] rightTransfer = CalculateMeanOfFftRatios(rightEarFft150, freeFieldFft150);
 
             // CALCULATE WAVE FORMS FOR RIGHT LEFT
-            List<double[]> waveForm1301 = EstimateWaveForms(fourier, mean1301, fft130Left);
-            List<double[]> waveForm1302 = EstimateWaveForms(fourier, mean1302, fft130Left);
+            List<double[]> waveForm1301 = EstimateWaveForms(fourier, leftTransfer, freeFieldFft130);
+            List<double[]> waveForm1302 = EstimateWaveForms(fourier, rightTransfer, freeFieldFft130);
 
             // CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
-            double[] left130 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1301), est1301);
-            double[] right130 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1302), est1302);
+            double[] left130 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1301), leftEar130);
+            double[] right130 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1302), rightEar130);
 
             // CALCULATE WAVE FORMS FOR RIGHT LEFT
-            List<double[]> waveForm15011 = EstimateWaveForms(fourier, mean1301, ff1501);
-            List<double[]> waveForm15012 = EstimateWaveForms(fourier, mean1302, ff1501);
+            List<double[]> waveForm1501 = EstimateWaveForms(fourier, leftTransfer, freeFieldFft150);
+            List<double[]> waveForm1502 = EstimateWaveForms(fourier, rightTransfer, freeFieldFft150);
 
             // CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
-            double[] left150 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm15011), est1501);
-            double[] right150 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm15012), est1502R);
+            double[] left150 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1501), leftEar150);
+            double[] right150 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1502), rightEar150);
 
             // CALCULATE WAVE FORMS FOR RIGHT LEFT
-            List<double[]> waveForm17011 = EstimateWaveForms(fourier, mean1301, fft170Left);
-            List<double[]> waveForm17012 = EstimateWaveForms(fourier, mean1302, fft170Left);
+            List<double[]> waveForm1701 = EstimateWaveForms(fourier, leftTransfer, freeFieldFft170);
+            List<double[]> waveForm1702 = EstimateWaveForms(fourier, rightTransfer, freeFieldFft170);
 
             // CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
-            double[] left170 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm17011), est1701);
-            double[] right170 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm17012), est1702);
+            double[] left170 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1701), leftEar170);
+            double[] right170 = CalculateErrorInPeakEstimate(CalculateEstimatedPeaks(waveForm1702), rightEar170);
 
             // CALCULATE WAVE FORMS FOR RIGHT LEFT
-            List<double[]> waveFormLeft = EstimateWaveForms(fourier, mean1301, fft130);
-            List<double[]> waveFormRight = EstimateWaveForms(fourier, mean1302, fft130);
+            List<double[]> waveFormLeft = EstimateWaveForms(fourier, leftTransfer, fft130);
+            List<double[]> waveFormRight = EstimateWaveForms(fourier, rightTransfer, fft130);
 
             // CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
             double[] estimatedPeakLeft = CalculateEstimatedPeaks(waveFormLeft);
@@ -272,8 +272,8 @@ namespace Norbetor.Dart.Hpd.Calculator {
             }
 
             // CALCULATE WAVE FORMS FOR RIGHT LEFT
-            List<double[]> waveFormLeft2 = EstimateWaveForms(fourier, mean1301, fft150);
-            List<double[]> waveFormRight2 = EstimateWaveForms(fourier, mean1302, fft150);
+            List<double[]> waveFormLeft2 = EstimateWaveForms(fourier, leftTransfer, fft150);
+            List<double[]> waveFormRight2 = EstimateWaveForms(fourier, rightTransfer, fft150);
 
             // CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
             double[] estimatedPeakLeft2 = CalculateEstimatedPeaks(waveFormLeft2);
@@ -303,8 +303,8 @@ namespace Norbetor.Dart.Hpd.Calculator {
             }
 
             // CALCULATE WAVE FORMS FOR RIGHT LEFT
-            List<double[]> waveFormLeft3 = EstimateWaveForms(fourier, mean1301, fft170);
-            List<double[]> waveFormRight3 = EstimateWaveForms(fourier, mean1302, fft170);
+            List<double[]> waveFormLeft3 = EstimateWaveForms(fourier, leftTransfer, fft170);
+            List<double[]> waveFormRight3 = EstimateWaveForms(fourier, rightTransfer, fft170);
 
             // CALCULATE ERROR IN PEAK PRESSURE ESTIMATION
             double[] estimatedPeakLeft3 = CalculateEstimatedPeaks(waveFormLeft3);
@@ -724,11 +724,11 @@ namespace Norbetor.Dart.Hpd.Calculator {
 
             int left = 35;
             int top = 10;
-            int errorTop = 10;
-            int errorLeft = 70;
+            int right = 10;
+            int bottom = 70;
 
             // CREATE GRAPH BITMAP
-            Image image = new Bitmap(width + left + errorTop, height + top + errorLeft);
+            Image image = new Bitmap(width + left + right, height + top + bottom);
             Graphics g = Graphics.FromImage(image);
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
