@@ -73,7 +73,7 @@ namespace Norbetor.Dart.Hpd.Calculator {
             
             cbCountryOfManufacture.DisplayMember = "Name";
             cbCountryOfManufacture.ValueMember = "Code";
-            cbCountryOfManufacture.DataSource = Country.InitializeCountryList();
+            cbCountryOfManufacture.DataSource = Country.CreateCountryList();
 
             // copy all of the tooltips to the labels for the manufacturer
             toolTips.SetToolTip(lblName, toolTips.GetToolTip(txtName));

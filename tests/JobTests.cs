@@ -186,7 +186,7 @@ namespace Norbetor.Dart.Hpd.Calculator
         public void ListsServeEachComboBoxAlone()
         {
             Collection<Country> countries = Country.CreateCountryList();
-            Collection<Country> other = Country.InitializeCountryList();
+            Collection<Country> other = Country.CreateCountryList();
             Assert.AreNotSame(countries[0], other[0]);
             Assert.AreEqual(Country.GetCountry(countries, "CA"), Country.GetCountry(other, "CA"));
             Assert.AreEqual(-1, StateProvince.GetStateProvinceIndex(StateProvince.CreateStateList(), "ON"));

@@ -283,11 +283,6 @@ namespace Norbetor.Dart.Hpd.ObjectModel
             return list;
         }
 
-        public static Collection<Country> InitializeCountryList()
-        {
-            return CreateCountryList();
-        }
-
         public static Country GetCountry(Collection<Country> list, string code)
         {
             foreach (Country country in list)
