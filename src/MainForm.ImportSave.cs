@@ -428,28 +428,28 @@ namespace Norbetor.Dart.Hpd.Calculator
         /// </summary>
         private static void ProcessFile(object context)
         {
-            Queue q1 = (context as MainForm).mInputQueue;
-            Queue q2 = (context as MainForm).mOutputQueue;
+            Queue input = (context as MainForm).mInputQueue;
+            Queue output = (context as MainForm).mOutputQueue;
 
             // Count and Dequeue are separate calls. The other worker can take the last item in
             // between, which makes Dequeue throw InvalidOperationException. That exception is
             // caught below so the loop just rechecks Count and ends.
-            while (q1.Count > 0)
+            while (input.Count > 0)
             {
                 try
                 {
-                    string s = q1.Dequeue() as string;
+                    string s = input.Dequeue() as string;
                     try
                     {
                         ImpulseTestResult result = ImpulseTestResult.Open(s);
-                        q2.Enqueue(result);
+                        output.Enqueue(result);
                     }
                     catch (Exception ex)
                     {
                         // Every open failure still produces one output item, which the reader loop
                         // relies on to finish.
                         ProcessFileException pfe = new ProcessFileException(ex.Message, ex, Path.GetFileName(s));
-                        q2.Enqueue(pfe);
+                        output.Enqueue(pfe);
                     }
                 }
                 catch (InvalidOperationException)
