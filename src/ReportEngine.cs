@@ -746,12 +746,11 @@ namespace Norbetor.Dart.Hpd.Calculator
             if ((project.Device.Manufacturer.Address2 != null) && (project.Device.Manufacturer.Address2.Trim().Length > 0)) {
                 DrawManufacturerRow(project.Device.Manufacturer.Address2, writer);
             }
-            // Both branches of the Country test give the same StateProvince, so the test has no
-            // effect on the output. Example: City "Akron", StateProvince "OH" and ZipPostal
-            // "44308" give "Akron, OH 44308".
+            // Example: City "Akron", StateProvince "OH" and ZipPostal "44308" give
+            // "Akron, OH 44308".
             string line3 = string.Format("{0}, {1}", 
                 project.Device.Manufacturer.City, 
-                (project.Device.Manufacturer.Country == "US") ? project.Device.Manufacturer.StateProvince : project.Device.Manufacturer.StateProvince);
+                project.Device.Manufacturer.StateProvince);
             // An empty but non-null zip still appends a trailing space.
             if (project.Device.Manufacturer.ZipPostal != null) {
                 line3 += " " + project.Device.Manufacturer.ZipPostal;
