@@ -971,11 +971,11 @@ namespace Norbetor.Dart.Hpd.Calculator
                     System.Text.StringBuilder result = new System.Text.StringBuilder();
                     // ToUpper follows the current culture, so the comparison can differ under
                     // cultures with special casing rules.
-                    string sentinel = name.ToUpper();
+                    string upperName = name.ToUpper();
                     int index = 0;
                     while (index < name.Length) {
                         string ch = name.Substring(index, 1);
-                        if (index > 0 && ch == sentinel.Substring(index, 1)) {
+                        if (index > 0 && ch == upperName.Substring(index, 1)) {
                             result.Append(" ");
                         }
                         result.Append(ch);
