@@ -298,7 +298,7 @@ namespace Norbetor.Dart.Hpd.Calculator
             ImpulseTestResult first = test.TestData[0];
             Assert.AreEqual("t11.xml", first.FileName);
             Assert.AreEqual("Test-1-1-1-130", first.Id);
-            Assert.AreEqual(130, first.GetChannel(ChannelPosition.KeypadMic).ActualPeak, 0.1);
+            Assert.AreEqual(130, first.GetChannel(ChannelPosition.FreeField).ActualPeak, 0.1);
             Assert.AreSame(first.GetChannel(ChannelPosition.EarCanal), first.GetChannel(ChannelPosition.RightLeft));
             Assert.AreEqual(50, first.StartIndex);
 
