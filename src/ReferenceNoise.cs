@@ -154,8 +154,7 @@ namespace Norbetor.Dart.Hpd.Calculator
 		private static double CalculateWeightedSound(
 			double sound, double weightingResponse)
 		{
-			double result = Math.Pow(10, (sound + weightingResponse) / 10);
-			return result;
+			return Math.Pow(10, (sound + weightingResponse) / 10);
 		}
 
 
@@ -168,8 +167,7 @@ namespace Norbetor.Dart.Hpd.Calculator
 			// This is the band's A-weighted level under the protector: the noise band level plus
 			// weighting, minus the subject's result. For example, noise 100 dB at 500 Hz with -3.2
 			// and a result of 30 gives 66.8 dB, that is 10^6.68.
-			double result = Math.Pow(10, (noise + weightingResponse - sound) / 10);
-			return result;
+			return Math.Pow(10, (noise + weightingResponse - sound) / 10);
 		}
 
 
