@@ -18,6 +18,9 @@ namespace Norbetor.Dart.Hpd.Calculator
 		#region Event Handlers
 		private void btnClear_Click(object sender, System.EventArgs e)
 		{
+			// The scaled copy on show is released as well as the original kept in Tag.
+			if (picImage.Image != null && picImage.Image != picImage.Tag)
+				picImage.Image.Dispose();
 			picImage.Image = null;
 			if (picImage.Tag != null)
 				((Image)picImage.Tag).Dispose();
